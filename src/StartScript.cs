@@ -1,0 +1,40 @@
+using UnityEngine;
+
+public class StartScript : MonoBehaviour {
+	//Variables used for intro and decision making
+	public float startTimer;
+	public float alpha;
+	public GUITexture tex1;
+	public float sceneTimer;
+	public static bool flag = false;
+
+	public GameObject white;
+	public bool once;
+	
+	void Start () {
+		white = GameObject.FindGameObjectWithTag ("Exception");
+		renderer.material.color = new Color (renderer.material.color.r, renderer.material.color.g, renderer.material.color.b, 0.0f);
+	}
+	
+	void Update () {
+		
+		sceneTimer = sceneTimer;
+		
+		// Static flag set elsewhere starts the fade; static state persists across scene loads.
+		if (flag){
+			if(!once){
+				// Removes WhiteScript once so its intro logic stops running.
+				Destroy(white.GetComponent<WhiteScript>());
+				once = true;
+			}
+			startTimer += Time.deltaTime;
+			// Alpha reaches full after 0.25 s; the next scene loads at three seconds.
+			alpha = Mathf.Lerp (0.0f, 1f, startTimer * 4f);
+			renderer.material.color = new Color (renderer.material.color.r, renderer.material.color.g, renderer.material.color.b, alpha);
+
+			if(startTimer>3f){
+				Application.LoadLevel("First");
+			}
+		}
+	}
+}
