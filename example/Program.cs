@@ -115,6 +115,9 @@ public static class Program {
 				case "space":
 					Input.Press("Jump");
 					break;
+				case "escape":
+					Input.Press("Cancel");
+					break;
 				case "wait":
 					for (int i = 0; i < Math.Round(float.Parse(words[1]) * 30) && !Application.quit; i++) Engine.Frame(1 / 30f);
 					Show();

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class MoveUpScript : MonoBehaviour {
 	/// <summary>
-	/// Static, so it outlives a scene reload and stays true unless cleared elsewhere.
+	/// Static, so it outlives a scene reload; Start clears it.
 	/// </summary>
 	public static bool death = false;
 	public Vector2 pos;
@@ -40,6 +40,7 @@ public class MoveUpScript : MonoBehaviour {
 
 
 	void Start () {
+		death = false;
 		player = GameObject.FindGameObjectWithTag("Player");
 
 

@@ -19,6 +19,7 @@ public class ObjectSpawn : MonoBehaviour {
 	private float folkTimer = 0;
 	// Use this for initialization
 	void Start () {
+		MindScript.aliveMind = false;
 	}
 	
 	// Update is called once per frame

@@ -40,6 +40,8 @@ public class Player : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {	
+		punish = false;
+		LightScript.victory = false;
 
 		tx2.text = "GAME  OVER ! \n  Press Space to Try Again ";
 		tx2.enabled = false;
@@ -106,8 +108,7 @@ public class Player : MonoBehaviour {
 		}
 			
 			deathTimer += Time.deltaTime;
-			// Exact float equality with an accumulated sum rarely holds.
-			if(deathTimer==0.3f)
+			if(deathTimer>=0.3f)
 				gameObject.animation.enabled = false;
 			
 			// The 0.1 s window can span several frames, so the clip may start more than once.
@@ -138,8 +139,7 @@ public class Player : MonoBehaviour {
 		}
 
 
-		// The same Jump press that restarts after game over also calls Quit.
-		if(Input.GetButtonDown("Jump"))
+		if(Input.GetButtonDown("Cancel"))
 			Application.Quit();
 
 

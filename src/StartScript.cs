@@ -12,6 +12,7 @@ public class StartScript : MonoBehaviour {
 	public bool once;
 	
 	void Start () {
+		flag = false;
 		white = GameObject.FindGameObjectWithTag ("Exception");
 		renderer.material.color = new Color (renderer.material.color.r, renderer.material.color.g, renderer.material.color.b, 0.0f);
 	}
@@ -20,7 +21,7 @@ public class StartScript : MonoBehaviour {
 		
 		sceneTimer = sceneTimer;
 		
-		// Static flag set elsewhere starts the fade; static state persists across scene loads.
+		// Static flag set by WhiteScript starts the fade; Start clears it at each load.
 		if (flag){
 			if(!once){
 				// Removes WhiteScript once so its intro logic stops running.

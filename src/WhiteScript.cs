@@ -20,14 +20,17 @@ public class WhiteScript : MonoBehaviour {
     public bool initial = true;
 
     void Start() {
+        sceneTimer = 0;
+        flag = false;
+        indecision = false;
+        decisionMade = false;
         GameObject.Find("chatbox").guiTexture.enabled = false;
         GameObject.Find("GUI Text").guiText.enabled = false;
         renderer.material.color = new Color(renderer.material.color.r, renderer.material.color.g, renderer.material.color.b, 0.0f);
     }
 
     void Update() {
-        // sceneTimer is static, so it keeps counting across instances and scene reloads unless
-        // reset elsewhere.
+        // sceneTimer is static; Start sets it back to 0 at each load of the scene.
         sceneTimer += Time.deltaTime;
         Debug.Log(flag);
 

@@ -6,6 +6,8 @@ public class scrollerBG : MonoBehaviour {
 	public static bool winner;
 
 	void Start () {
+		force = 55;
+		winner = false;
 		}
 	
 	
