@@ -16,7 +16,7 @@ public class textureAnimated : MonoBehaviour {
             renderer.material.mainTexture = frame2;
             timer = 0;
         }
-        if (timer < 0.5f) {
+        else if (timer < 0.5f) {
             renderer.material.mainTexture = frame1;
             
         }
