@@ -83,9 +83,10 @@ public static class Scenes {
 		var obj = new GameObject(name);
 		foreach (var type in parts) {
 			var part = obj.AddComponent(type);
-			foreach (var f in type.GetFields())
-				if (f.FieldType == typeof(AudioClip)) f.SetValue(part, new AudioClip { name = f.Name, length = 1 });
-				else if (typeof(Texture).IsAssignableFrom(f.FieldType)) f.SetValue(part, new Texture2D { name = f.Name });
+			if (part is MonoBehaviour)
+				foreach (var f in type.GetFields())
+					if (f.FieldType == typeof(AudioClip)) f.SetValue(part, new AudioClip { name = f.Name, length = 1 });
+					else if (typeof(Texture).IsAssignableFrom(f.FieldType)) f.SetValue(part, new Texture2D { name = f.Name });
 		}
 		return obj;
 	}
