@@ -31,7 +31,7 @@ namespace UnityEngine {
 
 	public static class Physics {
 		public static Collider[] OverlapSphere(Vector3 position, float radius) =>
-			Engine.scene.Select(g => g.GetComponent<Collider>()).Where(c => c != null && c.enabled && c.Meets(position, radius)).ToArray();
+			Engine.Colliders().Where(c => c.Meets(position, radius)).ToArray();
 	}
 
 	public class Light : Component {

@@ -132,6 +132,7 @@ namespace UnityEngine {
 		static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 
 		static List<T> All<T>() => scene.ToList().SelectMany(g => g.components.OfType<T>()).ToList();
+		internal static List<Collider> Colliders() => All<Collider>().Where(c => c.enabled).ToList();
 
 		public static void Load(string level) {
 			scene.Clear();
@@ -159,7 +160,7 @@ namespace UnityEngine {
 			coroutines.RemoveAll(c => c.done);
 			foreach (var r in All<Rigidbody>().Where(r => !r.isKinematic)) r.transform.position += r.velocity * deltaTime;
 
-			var colliders = All<Collider>().Where(c => c.enabled).ToList();
+			var colliders = Colliders();
 			var now = new HashSet<(Collider, Collider)>();
 			for (int i = 0; i < colliders.Count; i++)
 				for (int j = i + 1; j < colliders.Count; j++)
