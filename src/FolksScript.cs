@@ -20,7 +20,7 @@ public class FolksScript : MonoBehaviour {
 	AudioClip altclip;
 
 	public int rand;
-	public bool laughFlag = false;
+	public bool laughFlag = true;
 
 	public float speed = 4f;
 
@@ -121,8 +121,6 @@ public class FolksScript : MonoBehaviour {
 				
 			}
 			else{
-				// On the first pass altclip is still unset, since laughFlag starts false and the
-				// save never ran.
 				ad.clip = altclip;
 				ad.Play();
 				laughFlag = true;

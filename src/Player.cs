@@ -111,8 +111,8 @@ public class Player : MonoBehaviour {
 			if(deathTimer>=0.3f)
 				gameObject.animation.enabled = false;
 			
-			// The 0.1 s window can span several frames, so the clip may start more than once.
-			if(deathTimer>0.5f && deathTimer<0.6f){
+			// Audio stays muted until the clip starts here, so it plays once.
+			if(deathTimer>0.5f && !audio.enabled){
 				audio.enabled = true;
 				audio.clip = clip;
 				audio.PlayOneShot(clip);	

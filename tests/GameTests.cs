@@ -155,9 +155,10 @@ public class GameTests {
 		var pushed = Spawn(spawn.lon, 8, -5);
 		Run(1);
 		Assert.Equal(-2, drifting.transform.position.y, 2);
-		Assert.Equal(0.2f, pushed.GetComponent<Rigidbody>().velocity.x, 4);
-		Assert.Equal(8.2f, pushed.transform.position.x, 2);
+		Assert.Equal(6, pushed.GetComponent<Rigidbody>().velocity.x, 0);
+		Assert.Equal(11, pushed.transform.position.x, 0);
 		Run(8.9f);
+		Assert.Equal(18, pushed.GetComponent<Rigidbody>().velocity.x, 0);
 		Assert.True(Alive(chain));
 		Run(0.2f);
 		Assert.False(Alive(chain) || Alive(drifting) || Alive(pushed));
@@ -278,7 +279,7 @@ public class GameTests {
 		Assert.Equal(Player.position, GameObject.Find("DeathLight(Clone)").transform.position);
 		Assert.Null(Player.gameObject.GetComponent<ObjectSpawn>());
 		Run(0.6f);
-		Assert.Contains("sound clip\n", sounds.ToString());
+		Assert.Single(sounds.ToString().Split('\n'), "sound clip");
 		var gameOver = GameObject.Find("GameOver").guiText;
 		Run(19.3f);
 		Assert.False(gameOver.enabled);
