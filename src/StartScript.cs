@@ -19,8 +19,6 @@ public class StartScript : MonoBehaviour {
 	
 	void Update () {
 		
-		sceneTimer = sceneTimer;
-		
 		// Static flag set by WhiteScript starts the fade; Start clears it at each load.
 		if (flag){
 			if(!once){
