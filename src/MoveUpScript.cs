@@ -65,9 +65,9 @@ public class MoveUpScript : MonoBehaviour {
 		if(col.gameObject.tag == "Player"){
 
 			// Removes every object tagged Light once the rising wall catches the player.
-			GameObject[] folks = GameObject.FindGameObjectsWithTag("Light");
-			for (var i = 0 ; i < folks.Length ; i ++)
-				Destroy(folks[i]);
+			GameObject[] lights = GameObject.FindGameObjectsWithTag("Light");
+			for (var i = 0 ; i < lights.Length ; i ++)
+				Destroy(lights[i]);
 
 			// Stops this object's climb and triggers the game over sequence in Player.
 			death = true;

@@ -14,7 +14,7 @@ public class ObjectSpawn : MonoBehaviour {
 	
 	private float timer;
 	private float chainTimer = 0;
-	private float longChain = 0;
+	private float longChainTimer = 0;
 	private float platTimer = 0;
 	private float folkTimer = 0;
 	// Use this for initialization
@@ -41,9 +41,9 @@ public class ObjectSpawn : MonoBehaviour {
 			}
 			
 			//Spawn Long chain obstacle
-			if (longChain > 6f) {
+			if (longChainTimer > 6f) {
 				Instantiate (lon, new Vector3 (Random.Range (-13f, 10f), Random.Range (-12f, 5f), 16), Quaternion.identity);
-				longChain = 0;
+				longChainTimer = 0;
 			}
 			
 			//Spawn a platform with a folk tied to it and mind decision
@@ -67,7 +67,7 @@ public class ObjectSpawn : MonoBehaviour {
 			
 			//Adding time to those timers will stop their timer
 			if (MindScript.aliveMind == false) {
-				longChain += Time.deltaTime;
+				longChainTimer += Time.deltaTime;
 				platTimer += Time.deltaTime;
 			}
 			
